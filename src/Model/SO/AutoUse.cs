@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+
+namespace JALVINO.GarnoNix.Model.SO
+{
+    /// <summary>
+    /// Coupon query request; useType 0 only looks coupons up and 1 looks them up and uses them.
+    /// </summary>
+    public class AutoUse : RequestInfo
+    {
+        /// <summary>
+        /// 自动使用券方式：
+        /// 0= 只查不用
+        /// 1= 查且用
+        /// </summary>
+        public int useType { get; set; }
+
+        /// <summary>
+        /// 使用接口方式0-3
+        /// 0= 直接使用微生活支付方式
+        /// 1= 直接使用微生活支付方式
+        /// 2= 只支持门店支付方式ID单选
+        /// 3= 只支持门店支付方式ID多选
+        /// </summary>
+        public int usePayTypeFlag { get; set; }
+
+        /// <summary>
+        /// 门店支付方式ID串
+        /// </summary>
+        public string payKey { get; set; }
+        /// <summary>
+        /// 应付金额
+        /// </summary>
+        public double needPayFee { get; set; }
+
+        /// <summary>
+        /// 订单类型
+        /// </summary>
+        public string orderType { get; set; }
+
+        /// <summary>
+        /// 台架订单号
+        /// </summary>
+        public string orderNum { get; set; }
+
+        /// <summary>
+        /// 交易金钱
+        /// </summary>
+        public double orderPrice { get; set; }
+
+        /// <summary>
+        /// 交易打折金额
+        /// </summary>
+        public double discountPrice { get; set; }
+
+        /// <summary>
+        /// 交易最终金钱
+        /// </summary>
+        public double payFee { get; set; } 
+
+        /// <summary>
+        /// Item lines used to work out which coupons apply.
+        /// </summary>
+        public List<Goods> goodsList { get; set; }
+
+        public MemberInfo memberInfo { get; set; }
+    }
+}
