@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using JALVINO.GarnoNix.BLL;
+using JALVINO.GarnoNix.Enum;
 using JALVINO.GarnoNix.Model;
 using JALVINO.GarnoNix.Model.BO;
 using JALVINO.GarnoNix.UI;

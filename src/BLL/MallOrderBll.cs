@@ -3,10 +3,7 @@ using JALVINO.GarnoNix.Model.BO;
 using JALVINO.GarnoNix.Model.SO;
 using JALVINO.GarnoNix.Util;
 using JALVINO.GarnoNix.Enum;
-using JALVINO.GarnoNix.Exceptions;
 using JALVINO.GarnoNix.Service;
-using JALVINO.GarnoNix.DAO;
-using kzHelper;
 using mbo = JALVINO.GarnoNix.Model.BO;
 
 namespace JALVINO.GarnoNix.BLL

@@ -1,0 +1,56 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using JALVINO.GarnoNix.BLL;
+using JALVINO.GarnoNix.Model.BO;
+
+namespace JALVINO.GarnoNix.UI
+{
+    /// <summary>
+    /// 会员登录：输入卡号或手机号
+    /// </summary>
+    public class FrmMember : FrmBase
+    {
+        private TextBox txtCode = new TextBox();
+        private Label lblMessage;
+
+        /// <summary>
+        /// 登录成功的会员，未登录为null
+        /// </summary>
+        public KMember Member { get; private set; }
+
+        public FrmMember()
+        {
+            SetTitle("会员登录");
+            ClientSize = new Size(400, 140);
+            AddLabel("lblCode", "卡号/手机号：", 10, 22, 110);
+            txtCode.Name = "txtCode";
+            txtCode.Location = new Point(120, 18);
+            txtCode.Width = 260;
+            Controls.Add(txtCode);
+            lblMessage = AddLabel("lblMessage", string.Empty, 10, 56, 380);
+            lblMessage.ForeColor = Color.Red;
+            Button btnLogin = AddButton("btnLogin", "登录", DialogResult.None);
+            btnLogin.Click += btnLogin_Click;
+            AcceptButton = btnLogin;
+            CancelButton = AddButton("btnCancel", "取消", DialogResult.Cancel);
+        }
+
+        private void btnLogin_Click(object sender, EventArgs e)
+        {
+            string code = txtCode.Text.Trim();
+            if (code.Length == 0)
+            {
+                return;
+            }
+            KMember member = new MemberBll().LoginMember(code);
+            if (!member.Success)
+            {
+                lblMessage.Text = member.Message;
+                return;
+            }
+            Member = member;
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
