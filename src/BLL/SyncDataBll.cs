@@ -77,7 +77,7 @@ namespace JALVINO.GarnoNix.BLL
         {
             PushBrand b = new PushBrand();
             b.fBrandNum = brand.ItemBrandNo;
-            b.fBrandName = brand.BranchName;
+            b.fBrandName = brand.ItemBrandName;
             b.fShopName = brand.BranchName;
             b.fMer = Config.Settings["merchantId"];
             b.fShopCode = Config.Settings["SXBranchNo"];
