@@ -4,11 +4,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
-using System.Windows.Forms;
 using JALVINO.GarnoNix;
 using JALVINO.GarnoNix.BLL;
 using JALVINO.GarnoNix.Model.BO;
+using JALVINO.GarnoNix.Util;
 
 namespace KzUpdate
 {
@@ -16,7 +18,24 @@ namespace KzUpdate
     {
         public static int Main(string[] args)
         {
-            SXGarnoNix.Init();
+            // UpdateApp starts this with a Windows path ("folder\KzUpdate.exe"); under Mono the
+            // runtime then looks beside the wrong folder, so the program folder is taken from this
+            // file's own path and the library is loaded from there.
+            string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                string file = Path.Combine(folder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+            };
+            return Run(folder);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int Run(string folder)
+        {
+            Config.Init(folder);
+            UtilLog.Init(folder);
+            SXGarnoNix.Version = Config.Settings["version"] == "2.0" ? "2.0" : "1.0";
             KResult version = new SystemBll().GetVersion();
             if (!version.Success)
             {
@@ -24,7 +43,7 @@ namespace KzUpdate
                 return 1;
             }
 
-            string file = Path.Combine(Application.StartupPath, "KzVersion.txt");
+            string file = Path.Combine(folder, "KzVersion.txt");
             List<string> lines = new List<string>(File.Exists(file) ? File.ReadAllLines(file, Encoding.UTF8) : new string[0]);
             string first = string.Format("GarnoNix {0}", version.Message);
             if (lines.Count == 0)
