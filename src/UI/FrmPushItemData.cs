@@ -36,7 +36,8 @@ namespace JALVINO.GarnoNix.UI
             Button btnLoad = new Button();
             btnLoad.Name = "btnLoad";
             btnLoad.Text = "加载";
-            btnLoad.Location = new Point(180, 8);
+            btnLoad.Location = new Point(180, 6);
+            btnLoad.Size = new Size(90, 30);
             btnLoad.Click += btnLoad_Click;
             Controls.Add(btnLoad);
             dgvData.Name = "dgvData";
@@ -62,7 +63,10 @@ namespace JALVINO.GarnoNix.UI
                 lblMessage.Text = string.Format("未提供{0}档案", cboType.Text);
                 return;
             }
-            dgvData.DataSource = _list.ConvertAll(a => (object)a);
+            // A typed array, so the grid shows the columns of the kind loaded.
+            Array rows = Array.CreateInstance(_list.Count > 0 ? _list[0].GetType() : typeof(KPushArchive), _list.Count);
+            ((System.Collections.ICollection)_list).CopyTo(rows, 0);
+            dgvData.DataSource = rows;
             lblMessage.Text = string.Format("已加载{0}条{1}档案", _list.Count, cboType.Text);
         }
 
