@@ -54,6 +54,34 @@ namespace JALVINO.GarnoNix.UI
         }
 
         /// <summary>
+        /// 添加一行标题与输入框
+        /// </summary>
+        protected TextBox AddTextBox(string name, string label, int y)
+        {
+            AddLabel(name + "Label", label, 10, y + 4, 110);
+            TextBox box = new TextBox();
+            box.Name = name;
+            box.Location = new Point(120, y);
+            box.Width = ClientSize.Width - 130;
+            Controls.Add(box);
+            return box;
+        }
+
+        /// <summary>
+        /// 添加红字提示、确认按钮（执行onConfirm）与取消按钮
+        /// </summary>
+        protected Label AddConfirmButtons(string name, string text, int messageY, System.EventHandler onConfirm)
+        {
+            Label message = AddLabel("lblMessage", string.Empty, 10, messageY, ClientSize.Width - 20);
+            message.ForeColor = Color.Red;
+            Button confirm = AddButton(name, text, DialogResult.None);
+            confirm.Click += onConfirm;
+            AcceptButton = confirm;
+            CancelButton = AddButton("btnCancel", "取消", DialogResult.Cancel);
+            return message;
+        }
+
+        /// <summary>
         /// 添加一行文字
         /// </summary>
         protected Label AddLabel(string name, string text, int x, int y, int width)

@@ -11,7 +11,7 @@ namespace JALVINO.GarnoNix.UI
     /// </summary>
     public class FrmMember : FrmBase
     {
-        private TextBox txtCode = new TextBox();
+        private TextBox txtCode;
         private Label lblMessage;
 
         /// <summary>
@@ -23,17 +23,8 @@ namespace JALVINO.GarnoNix.UI
         {
             SetTitle("会员登录");
             ClientSize = new Size(400, 140);
-            AddLabel("lblCode", "卡号/手机号：", 10, 22, 110);
-            txtCode.Name = "txtCode";
-            txtCode.Location = new Point(120, 18);
-            txtCode.Width = 260;
-            Controls.Add(txtCode);
-            lblMessage = AddLabel("lblMessage", string.Empty, 10, 56, 380);
-            lblMessage.ForeColor = Color.Red;
-            Button btnLogin = AddButton("btnLogin", "登录", DialogResult.None);
-            btnLogin.Click += btnLogin_Click;
-            AcceptButton = btnLogin;
-            CancelButton = AddButton("btnCancel", "取消", DialogResult.Cancel);
+            txtCode = AddTextBox("txtCode", "卡号/手机号：", 18);
+            lblMessage = AddConfirmButtons("btnLogin", "登录", 56, btnLogin_Click);
         }
 
         private void btnLogin_Click(object sender, EventArgs e)

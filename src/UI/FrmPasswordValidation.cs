@@ -12,7 +12,7 @@ namespace JALVINO.GarnoNix.UI
     public class FrmPasswordValidation : FrmBase
     {
         private string _memberId;
-        private TextBox txtPassword = new TextBox();
+        private TextBox txtPassword;
         private Label lblMessage;
 
         public FrmPasswordValidation(string memberId)
@@ -20,18 +20,9 @@ namespace JALVINO.GarnoNix.UI
             _memberId = memberId;
             SetTitle("支付密码");
             ClientSize = new Size(400, 140);
-            AddLabel("lblPassword", "支付密码：", 10, 22, 100);
-            txtPassword.Name = "txtPassword";
+            txtPassword = AddTextBox("txtPassword", "支付密码：", 18);
             txtPassword.UseSystemPasswordChar = true;
-            txtPassword.Location = new Point(110, 18);
-            txtPassword.Width = 270;
-            Controls.Add(txtPassword);
-            lblMessage = AddLabel("lblMessage", string.Empty, 10, 56, 380);
-            lblMessage.ForeColor = Color.Red;
-            Button btnOK = AddButton("btnOK", "确定", DialogResult.None);
-            btnOK.Click += btnOK_Click;
-            AcceptButton = btnOK;
-            CancelButton = AddButton("btnCancel", "取消", DialogResult.Cancel);
+            lblMessage = AddConfirmButtons("btnOK", "确定", 56, btnOK_Click);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

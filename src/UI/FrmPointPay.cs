@@ -12,7 +12,7 @@ namespace JALVINO.GarnoNix.UI
     public class FrmPointPay : FrmBase
     {
         private KCoupon _coupon;
-        private TextBox txtPoint = new TextBox();
+        private TextBox txtPoint;
         private Label lblMessage;
 
         /// <summary>
@@ -26,18 +26,9 @@ namespace JALVINO.GarnoNix.UI
             SetTitle("积分支付");
             ClientSize = new Size(400, 160);
             AddLabel("lblInfo", string.Format("可用积分{0}，{1}积分抵1元", coupon.ValidPoint, coupon.CashToPointRate), 10, 14, 380);
-            AddLabel("lblPoint", "使用积分：", 10, 48, 100);
-            txtPoint.Name = "txtPoint";
-            txtPoint.Location = new Point(110, 44);
-            txtPoint.Width = 270;
+            txtPoint = AddTextBox("txtPoint", "使用积分：", 44);
             txtPoint.Text = coupon.ValidPoint.ToString();
-            Controls.Add(txtPoint);
-            lblMessage = AddLabel("lblMessage", string.Empty, 10, 80, 380);
-            lblMessage.ForeColor = Color.Red;
-            Button btnOK = AddButton("btnOK", "确定", DialogResult.None);
-            btnOK.Click += btnOK_Click;
-            AcceptButton = btnOK;
-            CancelButton = AddButton("btnCancel", "取消", DialogResult.Cancel);
+            lblMessage = AddConfirmButtons("btnOK", "确定", 80, btnOK_Click);
         }
 
         private void btnOK_Click(object sender, EventArgs e)

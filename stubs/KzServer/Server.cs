@@ -399,7 +399,10 @@ namespace KzServer
             return j;
         }
 
-        private JObject PushTrade(JObject q, bool professional)
+        /// <summary>
+        /// 新交易，会员取自请求的memberInfo
+        /// </summary>
+        private Trade NewTrade(JObject q, decimal due)
         {
             JObject member = q["memberInfo"] as JObject;
             Trade t = new Trade
@@ -407,10 +410,16 @@ namespace KzServer
                 PayKey = Guid.NewGuid().ToString("N"),
                 KzPaySeq = NewSeq("KZ"),
                 MemberId = member == null ? null : S(member, "memberId"),
-                Due = D(q, "payFee"),
-                IsReturn = S(q, "type") == "1"
+                Due = due
             };
             _trades.Add(t);
+            return t;
+        }
+
+        private JObject PushTrade(JObject q, bool professional)
+        {
+            Trade t = NewTrade(q, D(q, "payFee"));
+            t.IsReturn = S(q, "type") == "1";
             return Ok(new JObject
             {
                 { "payKey", t.PayKey }, { "KzPaySeq", t.KzPaySeq }, { "ticketUserType", "1" }, { "interationPayAll", "1" },
@@ -628,17 +637,9 @@ namespace KzServer
 
         private JObject OtherPay(JObject q, bool professional)
         {
-            JObject member = q["memberInfo"] as JObject;
-            Trade t = new Trade
-            {
-                PayKey = Guid.NewGuid().ToString("N"),
-                KzPaySeq = NewSeq("KZ"),
-                MemberId = member == null ? null : S(member, "memberId"),
-                FlowNo = S(q, "ssisOrderNum"),
-                Due = D(q, "discountPrice"),
-                State = "completed"
-            };
-            _trades.Add(t);
+            Trade t = NewTrade(q, D(q, "discountPrice"));
+            t.FlowNo = S(q, "ssisOrderNum");
+            t.State = "completed";
             return Ok(new JObject { { "KzPaySeq", t.KzPaySeq } });
         }
 

@@ -8,6 +8,18 @@ namespace JALVINO.GarnoNix.Tests
 {
     public class TradeTests : ServerTest
     {
+        /// <summary>
+        /// A sale of member C0001, pushed as StartTrade pushes it before its dialog.
+        /// </summary>
+        private static KTradeResult Pushed(string flowNo, decimal amount)
+        {
+            SXGarnoNix.GetMemberInfo("880001");
+            SXGarnoNix.LoadTrade(Sale(flowNo, amount, "C0001"));
+            KTradeResult pushed = new TradeBll().PushTrade(0m);
+            Assert.True(pushed.Success, pushed.Message);
+            return pushed;
+        }
+
         [Fact]
         public void SaleWithCouponsSpendsThemOnThePlatform()
         {
@@ -38,11 +50,8 @@ namespace JALVINO.GarnoNix.Tests
         [Fact]
         public void UsedCouponIsReleasedAndAutoUseAppliesTheProposal()
         {
-            SXGarnoNix.GetMemberInfo("880001");
-            SXGarnoNix.LoadTrade(Sale("F002", 100m, "C0001"));
+            KTradeResult pushed = Pushed("F002", 100m);
             TradeBll trader = new TradeBll();
-            KTradeResult pushed = trader.PushTrade(0m);
-            Assert.True(pushed.Success, pushed.Message);
             KTradeResult used = trader.ConfirmPay(pushed.CouponList.First(c => c.Id == "Q5001"), 1);
             Assert.Equal(13d, WorkFlow.Current.PaidAmt);
 
@@ -86,10 +95,8 @@ namespace JALVINO.GarnoNix.Tests
         [Fact]
         public void CancelTradeReleasesTheUsedCoupon()
         {
-            SXGarnoNix.GetMemberInfo("880001");
-            SXGarnoNix.LoadTrade(Sale("F005", 50m, "C0001"));
+            KTradeResult pushed = Pushed("F005", 50m);
             TradeBll trader = new TradeBll();
-            KTradeResult pushed = trader.PushTrade(0m);
             trader.ConfirmPay(pushed.CouponList.First(c => c.Id == "Q5002"), 1);
             Assert.Single(Server.Trades.Single().Uses);
 
@@ -103,10 +110,8 @@ namespace JALVINO.GarnoNix.Tests
 
         private string PaidSale()
         {
-            SXGarnoNix.GetMemberInfo("880001");
-            SXGarnoNix.LoadTrade(Sale("F006", 50m, "C0001"));
+            KTradeResult pushed = Pushed("F006", 50m);
             TradeBll trader = new TradeBll();
-            KTradeResult pushed = trader.PushTrade(0m);
             trader.ConfirmPay(pushed.CouponList.First(c => c.Id == "Q5001"), 1);
             Assert.True(trader.ConfirmPay(WorkFlow.Current).Success);
             return Submit().KzNo;
