@@ -47,6 +47,14 @@ namespace JALVINO.GarnoNix.Tests
         {
             Server.Stop();
             File.Delete(_configFile);
+            try
+            {
+                Directory.Delete(Folder, true);
+            }
+            catch (IOException)
+            {
+                // A worker thread may still be writing its log.
+            }
         }
 
         protected static int FreePort()
