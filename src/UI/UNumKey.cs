@@ -9,7 +9,7 @@ namespace JALVINO.GarnoNix.UI
     /// </summary>
     public class UNumKey : UserControl
     {
-        private static readonly string[] Keys = { "7", "8", "9", "←", "4", "5", "6", "C", "1", "2", "3", "确认", "0", "." };
+        private static readonly string[] KeyTexts = { "7", "8", "9", "←", "4", "5", "6", "C", "1", "2", "3", "确认", "0", "." };
 
         private TextBox _target;
 
@@ -21,10 +21,10 @@ namespace JALVINO.GarnoNix.UI
         public UNumKey()
         {
             Size = new Size(362, 255);
-            for (int i = 0; i < Keys.Length; i++)
+            for (int i = 0; i < KeyTexts.Length; i++)
             {
                 Button key = new Button();
-                key.Text = Keys[i];
+                key.Text = KeyTexts[i];
                 key.Size = new Size(84, 58);
                 key.Location = new Point(4 + (i % 4) * 89, 4 + (i / 4) * 62);
                 key.Click += Key_Click;
