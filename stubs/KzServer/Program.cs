@@ -4,7 +4,6 @@
 // data.json beside it.
 using System;
 using System.IO;
-using System.Linq;
 
 namespace KzServer
 {
@@ -13,7 +12,8 @@ namespace KzServer
         public static int Main(string[] args)
         {
             string folder = AppDomain.CurrentDomain.BaseDirectory;
-            int port = args.Length > 0 ? int.Parse(args[0]) : ConfigPort(Path.Combine(folder, "KzConfig.ini"));
+            JALVINO.GarnoNix.Util.Config.Init(folder);
+            int port = args.Length > 0 ? int.Parse(args[0]) : new Uri(JALVINO.GarnoNix.Util.Config.Settings["InterfaceAddress"]).Port;
             string dataFile = args.Length > 1 ? args[1] : Path.Combine(folder, "data.json");
             Server server = new Server(dataFile);
             server.Start(port);
@@ -21,12 +21,6 @@ namespace KzServer
             Console.Out.Flush();
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
             return 0;
-        }
-
-        private static int ConfigPort(string file)
-        {
-            string line = File.ReadAllLines(file).First(l => l.Trim().StartsWith("InterfaceAddress"));
-            return new Uri(line.Substring(line.IndexOf('=') + 1).Trim()).Port;
         }
     }
 }

@@ -286,9 +286,12 @@ namespace KzServer
             return Math.Truncate(points * 100m / Data.pointRate) / 100;
         }
 
-        private static decimal DiscountAmount(CouponData c, decimal due)
+        /// <summary>
+        /// 券可抵金额：折扣券按应付金额打折，其它按面额
+        /// </summary>
+        private static decimal CouponValue(CouponData c, decimal due)
         {
-            return Math.Round(due * (1 - c.discount / 10), 2);
+            return c.payType == "7" ? Math.Round(due * (1 - c.discount / 10), 2) : c.payMoney;
         }
 
         private JObject CouponJson(string code, string payType, string payName, decimal payMoney, decimal remain, Member m, int currentUse)
@@ -327,7 +330,7 @@ namespace KzServer
             }
             foreach (CouponData c in Data.coupons.Where(c => c.memberId == m.memberId && !c.used && !IsApplied(c.code)))
             {
-                JObject j = CouponJson(c.code, c.payType, c.payName, c.payType == "7" ? DiscountAmount(c, left) : c.payMoney, 0, m, 1);
+                JObject j = CouponJson(c.code, c.payType, c.payName, CouponValue(c, left), 0, m, 1);
                 j["discount"] = c.discount;
                 j["useType"] = c.payType == "7" ? "1" : "0";
                 list.Add(j);
@@ -382,7 +385,7 @@ namespace KzServer
                 m = FindMember(c.memberId);
                 use.PayType = c.payType;
                 use.PayName = c.payName;
-                use.Amount = Math.Min(c.payType == "7" ? DiscountAmount(c, left) : c.payMoney, want);
+                use.Amount = Math.Min(CouponValue(c, left), want);
             }
             if (use.Amount <= 0)
             {
@@ -483,14 +486,14 @@ namespace KzServer
             List<string> codes = new List<string>();
             decimal sum = 0;
             foreach (CouponData c in Data.coupons.Where(c => c.memberId == t.MemberId && !c.used && !IsApplied(c.code) && (c.payType == "5" || c.payType == "7"))
-                .OrderByDescending(c => c.payType == "7" ? DiscountAmount(c, need) : c.payMoney))
+                .OrderByDescending(c => CouponValue(c, need)))
             {
                 if (sum >= need)
                 {
                     break;
                 }
                 codes.Add(c.code);
-                sum = Math.Min(need, sum + (c.payType == "7" ? DiscountAmount(c, need - sum) : c.payMoney));
+                sum = Math.Min(need, sum + CouponValue(c, need - sum));
             }
             JObject result = new JObject();
             if (codes.Count > 0)
