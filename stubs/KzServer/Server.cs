@@ -423,12 +423,17 @@ namespace KzServer
         {
             Trade t = NewTrade(q, D(q, "payFee"));
             t.IsReturn = S(q, "type") == "1";
+            List<RedPacketData> packets = Data.redPackets.Where(r => r.memberId == t.MemberId && r.money > 0).ToList();
+            foreach (RedPacketData r in packets.Where(r => !t.IsReturn && Left(t) > 0))
+            {
+                // 红包默认已选择：从推送起计入交易，最多抵应付余额
+                t.Uses.Add(new Use { Code = r.activityCode, PayType = "9013", PayName = "红包", Amount = Math.Min(r.money, Left(t)) });
+            }
             return Ok(new JObject
             {
                 { "payKey", t.PayKey }, { "KzPaySeq", t.KzPaySeq }, { "ticketUserType", "1" }, { "interationPayAll", "1" },
                 { "cardTicketList", new JArray(Available(t)) },
-                { "redPacketInfo", new JArray(Data.redPackets.Where(r => r.memberId == t.MemberId && r.money > 0)
-                    .Select(r => new JObject { { "activityCode", r.activityCode }, { "redPackageMoney", r.money } })) }
+                { "redPacketInfo", new JArray(packets.Select(r => new JObject { { "activityCode", r.activityCode }, { "redPackageMoney", r.money } })) }
             });
         }
 
@@ -571,16 +576,6 @@ namespace KzServer
                 t.FlowNo = S(q, "paySeq");
                 t.State = "returned";
                 return Ok(null);
-            }
-            JArray third = q["thirdPayList"] as JArray ?? new JArray();
-            foreach (JObject p in third.OfType<JObject>())
-            {
-                RedPacketData r = Data.redPackets.FirstOrDefault(x => x.activityCode == S(p, "thirdOrderNum"));
-                decimal amount = r == null ? 0 : Math.Min(r.money, Math.Min(D(p, "thirdPayMoney"), Left(t)));
-                if (amount > 0 && t.Uses.All(u => u.Code != r.activityCode))
-                {
-                    t.Uses.Add(new Use { Code = r.activityCode, PayType = "9013", PayName = "红包", Amount = amount });
-                }
             }
             Spend(t, 1);
             t.FlowNo = S(q, "paySeq");

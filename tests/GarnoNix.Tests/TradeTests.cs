@@ -36,7 +36,7 @@ namespace JALVINO.GarnoNix.Tests
                 On("FrmPasswordValidation", f => { Type(f, "txtPassword", "123456"); Click(f, "btnOK"); }));
 
             Assert.True(paid.Success, paid.Message);
-            Assert.Equal(new[] { "Q5001", "CZC0001", "R9001" }, paid.PayList.Select(p => p.PayNo));
+            Assert.Equal(new[] { "R9001", "Q5001", "CZC0001" }, paid.PayList.Select(p => p.PayNo));
             Assert.Equal(100m, paid.PayList.Sum(p => p.PayAmt));
             KResult submitted = Submit();
             Assert.True(submitted.Success, submitted.Message);
@@ -51,6 +51,7 @@ namespace JALVINO.GarnoNix.Tests
         public void UsedCouponIsReleasedAndAutoUseAppliesTheProposal()
         {
             KTradeResult pushed = Pushed("F002", 100m);
+            Assert.Equal(97d, pushed.CouponList.First(c => c.Id == "CZC0001").ValidAmt);
             TradeBll trader = new TradeBll();
             KTradeResult used = trader.ConfirmPay(pushed.CouponList.First(c => c.Id == "Q5001"), 1);
             Assert.Equal(13d, WorkFlow.Current.PaidAmt);
@@ -59,7 +60,7 @@ namespace JALVINO.GarnoNix.Tests
             Assert.True(released.Success, released.Message);
             Assert.Contains(released.CouponList, c => c.Id == "Q5001");
             Assert.Equal(3d, WorkFlow.Current.PaidAmt);
-            Assert.Empty(Server.Trades.Single().Uses);
+            Assert.Equal(new[] { "R9001" }, Server.Trades.Single().Uses.Select(u => u.Code));
 
             KResult proposal = trader.AutoUseCoupon();
             Assert.True(proposal.Success, proposal.Message);
@@ -67,8 +68,13 @@ namespace JALVINO.GarnoNix.Tests
             KTradeResult applied = trader.ConfirmAutoUseCoupon(proposal.Message);
             Assert.True(applied.Success, applied.Message);
             Assert.Equal(new[] { "Q5002", "Q5001", "Q7001" }, applied.UsedCouponList.Select(c => c.Id));
-            Assert.Equal(3, Server.Trades.Single().Uses.Count);
-            Assert.Equal(40d, WorkFlow.Current.PaidAmt);
+            Assert.Equal(proposal.RefundAmt, Server.Trades.Single().Uses.Skip(1).Sum(u => u.Amount));
+            Assert.Equal(39.7d, WorkFlow.Current.PaidAmt);
+
+            KTradeResult freed = trader.ConfirmPay(pushed.UsedCouponList.Single(c => c.Id == "R9001"), 2);
+            Assert.True(freed.Success, freed.Message);
+            Assert.Equal(36.7d, WorkFlow.Current.PaidAmt);
+            Assert.DoesNotContain(Server.Trades.Single().Uses, u => u.Code == "R9001");
         }
 
         [Fact]
@@ -98,7 +104,7 @@ namespace JALVINO.GarnoNix.Tests
             KTradeResult pushed = Pushed("F005", 50m);
             TradeBll trader = new TradeBll();
             trader.ConfirmPay(pushed.CouponList.First(c => c.Id == "Q5002"), 1);
-            Assert.Single(Server.Trades.Single().Uses);
+            Assert.Equal(2, Server.Trades.Single().Uses.Count);
 
             KResult cancelled = SXGarnoNix.CancelTrade();
             Assert.True(cancelled.Success, cancelled.Message);
