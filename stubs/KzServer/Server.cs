@@ -423,7 +423,7 @@ namespace KzServer
         {
             Trade t = NewTrade(q, D(q, "payFee"));
             t.IsReturn = S(q, "type") == "1";
-            List<RedPacketData> packets = Data.redPackets.Where(r => r.memberId == t.MemberId && r.money > 0).ToList();
+            List<RedPacketData> packets = Data.redPackets.Where(r => r.memberId == t.MemberId && r.money > 0 && !IsApplied(r.activityCode)).ToList();
             foreach (RedPacketData r in packets.Where(r => !t.IsReturn && Left(t) > 0))
             {
                 // 红包默认已选择：从推送起计入交易，最多抵应付余额
