@@ -1039,9 +1039,9 @@ namespace JALVINO.GarnoNix
                 return false;
             }
 
-            // This is a text comparison, not a numeric one. "V1.9" ranks above "V1.10" because '9'
-            // sorts after '1', and only a server version that sorts later triggers an update.
-            return string.Compare(version.Message, localVersion) == 1;
+            // The parts are compared as numbers, so "V1.10" is newer than "V1.9"; only a newer
+            // server version triggers an update.
+            return UtilData.CompareVersion(version.Message, localVersion) > 0;
         }
 
         private static bool CheckAppVersionInteraction(string localVersion, UtilLog log)

@@ -48,7 +48,7 @@ namespace JALVINO.GarnoNix.UI
             else
             {
                 Version = version.Message;
-                IsNewVersion = string.Compare(Version, _localVersion) == 1;
+                IsNewVersion = UtilData.CompareVersion(Version, _localVersion) > 0;
                 lblMessage.Text = IsNewVersion
                     ? string.Format("本地版本{0}，检测到新版本{1}", _localVersion, Version)
                     : string.Format("本地版本{0}已是最新版本", _localVersion);

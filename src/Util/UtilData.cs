@@ -34,6 +34,19 @@ namespace JALVINO.GarnoNix.Util
         }
 
         /// <summary>
+        /// 比较版本号，如V1.10大于V1.9：去掉开头的V后各段按数字比较，不是数字版本时按文本比较
+        /// </summary>
+        public static int CompareVersion(string a, string b)
+        {
+            Version x, y;
+            if (Version.TryParse(a.TrimStart('V'), out x) && Version.TryParse(b.TrimStart('V'), out y))
+            {
+                return x.CompareTo(y);
+            }
+            return string.Compare(a, b);
+        }
+
+        /// <summary>
         /// 绝对值，保留2位小数
         /// </summary>
         public static double ToRoundAbsDouble(decimal value)

@@ -53,8 +53,9 @@ namespace JALVINO.GarnoNix.Tests
         {
             string version = Path.Combine(Application.StartupPath, "KzVersion.txt");
             string updater = Path.Combine(Application.StartupPath, "KzUpdate.exe");
-            File.WriteAllText(version, "GarnoNix V1.0.0\r\n");
+            File.WriteAllText(version, "GarnoNix V1.9.0\r\n");
             File.WriteAllText(updater, string.Empty);
+            Server.Data.version = "V1.10.0";
             try
             {
                 bool found = false;
@@ -63,6 +64,12 @@ namespace JALVINO.GarnoNix.Tests
                     On("软件更新", f => Click(f, "btnCancel")));
                 Assert.True(found);
                 Assert.Contains("手动取消更新", LogText());
+
+                // By number V1.9.0 is older than V1.10.0, so the silent update starts nothing.
+                File.WriteAllText(version, "GarnoNix V1.10.0\r\n");
+                Server.Data.version = "V1.9.0";
+                SXGarnoNix.UpdateApp();
+                Assert.DoesNotContain("启动升级程序", LogText());
             }
             finally
             {
