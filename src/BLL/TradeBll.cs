@@ -413,9 +413,13 @@ namespace JALVINO.GarnoNix.BLL
             {
                 result.Message = response.msg;
             }
+            else if (response.result == null)
+            {
+                // As in ReturnTrade, a success code without a result body is treated as a failure.
+                result.Message = "推送客至数据未返回有效完整信息，请重试";
+            }
             else
             {
-                // On success response.result is read without a null check, unlike ReturnTrade.
                 result.KzNo = response.result.KzPaySeq;
 
                 result.Success = true;
