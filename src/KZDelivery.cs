@@ -115,7 +115,7 @@ namespace JALVINO.GarnoNix
                 catch (Exception ex)
                 {
                     result.Success = false;
-                    log.AppendDFormat(String.Format("DeliveryConfirmed调用异常 {0}\r\n", ex.Message));
+                    log.AppendDFormat("DeliveryConfirmed调用异常 {0}\r\n", ex.Message);
                     log.Error(ex);
                 }
             }
@@ -129,7 +129,7 @@ namespace JALVINO.GarnoNix
             catch (Exception ex)
             {
                 result.Success = false;
-                log.AppendDFormat(String.Format("自提确认异常 {0}\r\n", ex.Message));
+                log.AppendDFormat("自提确认异常 {0}\r\n", ex.Message);
                 log.Error(ex);
             }
 
@@ -152,7 +152,7 @@ namespace JALVINO.GarnoNix
             }
             catch (Exception ex)
             {
-                log.AppendDFormat(String.Format("DeliveryCompleted调用异常 {0}\r\n", ex.Message));
+                log.AppendDFormat("DeliveryCompleted调用异常 {0}\r\n", ex.Message);
             }
 
             return result;
@@ -242,7 +242,7 @@ namespace JALVINO.GarnoNix
             // till accepted the order.
             send.retCode = ret.Success ? "0" : "1";
             PaymentMethod p = new PaymentMethod();
-            KzMemberPay.Model.Professional.DelSelfDeliveryIntoShopServletRet rt = p.ConfirmSelfDelivery(send, string.Empty);
+            DelSelfDeliveryIntoShopServletRet rt = p.ConfirmSelfDelivery(send, string.Empty);
             if (rt == null)
             {
                 log.AppendD("ConfirmSelfDelivery返回结果为空");

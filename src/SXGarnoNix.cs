@@ -40,7 +40,7 @@ namespace JALVINO.GarnoNix
                     // Anything other than "1.0" or "2.0" is parsed as an integer and stored
                     // directly as the version number.
                     default:
-                        Config.Version = (int)Util.UtilData.TryParseInt(valueStr);
+                        Config.Version = UtilData.TryParseInt(valueStr);
                         break;
                 }
             }

@@ -670,7 +670,7 @@ namespace JALVINO.GarnoNix.BLL
                         p.KzNo = result.KzNo;
                         p.PayAmt = (decimal)item.payMoney;
                         p.PayType = item.payType;
-                        c = (GetCouponType(item.payType));
+                        c = GetCouponType(item.payType);
                         p.PayName = c.Name;
                         p.PayTypeCode = c.Code;
                         p.PayNo = item.code;
@@ -694,7 +694,7 @@ namespace JALVINO.GarnoNix.BLL
                 p.KzNo = result.KzNo;
                 p.PayAmt = (decimal)model.result.mallOrderResult.repealKzFee;
                 p.PayType = "17";
-                var c = (GetCouponType("17"));
+                var c = GetCouponType("17");
                 p.PayName = c.Name;
                 p.PayTypeCode = c.Code;
 

@@ -51,9 +51,9 @@ namespace JALVINO.GarnoNix.BLL
                         item.SaleId = m.fAssistant;
                         item.BrandNo = m.fGoodsBrand;
                         item.ClsNo = m.fGoodsCls;
-                        item.Qty = (decimal)(double)m.fGoodsCount;
-                        item.SalePrice = (decimal)(double)m.fGoodsPrice;
-                        item.DiscountAmount = (decimal)(double)m.fGoodsSumAmount;
+                        item.Qty = (decimal)m.fGoodsCount;
+                        item.SalePrice = (decimal)m.fGoodsPrice;
+                        item.DiscountAmount = (decimal)m.fGoodsSumAmount;
                         order.Items.Add(item);
                     }
                 }

@@ -101,7 +101,7 @@ namespace JALVINO.GarnoNix.UI
                     {
                         return;
                     }
-                    coupon.PayAmt = (double)form.PayAmt;
+                    coupon.PayAmt = form.PayAmt;
                 }
             }
 
