@@ -18,8 +18,8 @@ namespace JALVINO.GarnoNix.BLL
                 log.AppendFormat("=={0}  {1} ({2}/{3})[{4}]==\r\n", 
                     url.Description,
                     url.Name, 
-                    Config.Version != 2 ? "专业" : "中台", 
-                    Config.PushMode != 1 ? "推送模式1" : "推送模式2", 
+                    Config.Version != (int)Versions.HTTPS2_0 ? "专业" : "中台", 
+                    Config.PushMode != (int)PushTradeModes.POS ? "推送模式1" : "推送模式2", 
                     Config.AssemblyVersion);
             }
             else
@@ -27,8 +27,8 @@ namespace JALVINO.GarnoNix.BLL
                 log.AppendFormat("====================={0}  {1} ({2}/{3})[{4}]======================\r\n", 
                     url.Description,
                     url.Name, 
-                    Config.Version != 2 ? "专业" : "中台", 
-                    Config.PushMode != 1 ? "推送模式1" : "推送模式2", 
+                    Config.Version != (int)Versions.HTTPS2_0 ? "专业" : "中台", 
+                    Config.PushMode != (int)PushTradeModes.POS ? "推送模式1" : "推送模式2", 
                     Config.AssemblyVersion);
             }
             try

@@ -1,3 +1,4 @@
+using JALVINO.GarnoNix.Enum;
 using JALVINO.GarnoNix.Model.BO;
 using JALVINO.GarnoNix.Model.SO;
 using JALVINO.GarnoNix.Util;
@@ -180,7 +181,7 @@ namespace JALVINO.GarnoNix.BLL
             result.type = string.Empty;
 
             //HQ_TYPE  =1 N退货
-            if (TradeInfo.TradeType == 1)
+            if (TradeInfo.TradeType == (int)TradeTypes.Return)
             {
                 result.type = "1";
             }

@@ -1,3 +1,4 @@
+using JALVINO.GarnoNix.Enum;
 using JALVINO.GarnoNix.Model.BO;
 using JALVINO.GarnoNix.Model.SO;
 using JALVINO.GarnoNix.Service;
@@ -209,7 +210,7 @@ namespace JALVINO.GarnoNix.BLL
             // Nothing needs rolling back when there is no trade, it is TradeType 1, there is no
             // PayKey, or nothing was paid. A null trade is checked first, so the later member
             // accesses are not reached.
-            if (trade == null ||trade.TradeInfo.TradeType == 1 ||string.IsNullOrEmpty(trade.PayKey) || trade.PayList.Count == 0)
+            if (trade == null ||trade.TradeInfo.TradeType == (int)TradeTypes.Return ||string.IsNullOrEmpty(trade.PayKey) || trade.PayList.Count == 0)
             {
                 return new KResult() { Success = true };
             }
@@ -234,7 +235,7 @@ namespace JALVINO.GarnoNix.BLL
             {
                 // In PushMode 1, a return without a member is only marked unpushed. The message
                 // depends on whether an original flow number exists.
-                if (trade.Member == null && Config.PushMode == 1)
+                if (trade.Member == null && Config.PushMode == (int)PushTradeModes.POS)
                 {
                     trade.IsUnPushed = true;
 
@@ -347,7 +348,7 @@ namespace JALVINO.GarnoNix.BLL
             {
                 // TradeType 1 commits through CONFIRMPAY with operFlg cleared, type "1" and isFafa
                 // "0"; other types commit through TRADESUBMIT.
-                if (trade.TradeInfo.TradeType == 1)
+                if (trade.TradeInfo.TradeType == (int)TradeTypes.Return)
                 {
                     info.operFlg = string.Empty;
                     info.type = "1";
@@ -392,7 +393,7 @@ namespace JALVINO.GarnoNix.BLL
 
             // Same rule as in ReturnGoods: in PushMode 1 a sale without a member is not pushed and
             // is marked unpushed, but still reports success.
-            if (trade.Member == null && Config.PushMode == 1)
+            if (trade.Member == null && Config.PushMode == (int)PushTradeModes.POS)
             {
                 result.Success = true;
 
@@ -442,7 +443,7 @@ namespace JALVINO.GarnoNix.BLL
             // cases.
             if (string.IsNullOrEmpty(WorkFlow.Current.TradeInfo.KzNo))
             {
-                if (Config.PushMode == 1)
+                if (Config.PushMode == (int)PushTradeModes.POS)
                 {
                     WorkFlow.Current.IsUnPushed = true;
                     result.Success = true;

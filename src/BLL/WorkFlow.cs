@@ -1,3 +1,4 @@
+using JALVINO.GarnoNix.Enum;
 using JALVINO.GarnoNix.Model;
 using JALVINO.GarnoNix.Model.BO;
 using JALVINO.GarnoNix.Model.SO;
@@ -55,7 +56,7 @@ namespace JALVINO.GarnoNix.BLL
                 // A logged-in member is carried over only if it matches the trade's member and the
                 // trade is not TradeType 1 with an existing platform order number; otherwise the
                 // login is dropped.
-                if (LoginMember.memberId != trade.MemberId ||(trade.TradeType==1 && !string.IsNullOrEmpty(trade.KzNo)))
+                if (LoginMember.memberId != trade.MemberId ||(trade.TradeType==(int)TradeTypes.Return && !string.IsNullOrEmpty(trade.KzNo)))
                     LoginMember = null;
                 
             }
@@ -90,7 +91,7 @@ namespace JALVINO.GarnoNix.BLL
             member.Point = UtilData.TryParseInt(model.integral);
             member.AccountBalance= UtilData.TryParseDecimal(model.fCusAccountBalance);
             // In Version 1 the balance is divided by 100, so 12345 becomes 123.45.
-            if (Config.Version == 1)
+            if (Config.Version == (int)Versions.HTTP1_0)
             {
                 member.AccountBalance = member.AccountBalance / 100;
             }
