@@ -10,7 +10,7 @@ namespace JALVINO.GarnoNix.BLL
 {
     public abstract class BizEngine
     {
-        public T InovkeService<T>(RequestInfo info, ServiceURL url) where T : ResponseInfo, new()
+        public T InvokeService<T>(RequestInfo info, ServiceURL url) where T : ResponseInfo, new()
         {
             UtilLog log = new UtilLog(url.LogName);
             if (url.Name == "autoUpgrade")

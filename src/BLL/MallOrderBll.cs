@@ -17,7 +17,7 @@ namespace JALVINO.GarnoNix.BLL
             info.startDate = startDate;
             info.endDate = endDate;
             info.num = condition;
-            MallOrderQueryResult response = this.InovkeService<MallOrderQueryResult>(info, ServiceResource.QUERYMALLORDER);
+            MallOrderQueryResult response = this.InvokeService<MallOrderQueryResult>(info, ServiceResource.QUERYMALLORDER);
             KResult result = new KResult();
             if (response == null)
             {

@@ -15,7 +15,7 @@ namespace JALVINO.GarnoNix.BLL
         {
             LoginInfo info = new LoginInfo();
             info.code = code;
-            LoginResult response = this.InovkeService<LoginResult>(info, ServiceResource.MEMBERLOGIN);
+            LoginResult response = this.InvokeService<LoginResult>(info, ServiceResource.MEMBERLOGIN);
             mbo.KMember member = new mbo.KMember();
             if (response == null) member.Message = "查询未返回信息";
             else if (response.retCode != "0") member.Message = response.msg;
@@ -31,7 +31,7 @@ namespace JALVINO.GarnoNix.BLL
         {
             LoginInfo info = new LoginInfo();
             info.code = code;
-            LoginResult response = this.InovkeService<LoginResult>(info, ServiceResource.MEMBERQUERY);
+            LoginResult response = this.InvokeService<LoginResult>(info, ServiceResource.MEMBERQUERY);
             mbo.KMember member = new mbo.KMember();
             if (response == null) member.Message = "查询未返回信息";
             else if (response.retCode != "0") member.Message = response.msg;
@@ -61,7 +61,7 @@ namespace JALVINO.GarnoNix.BLL
             info.kzOrderNum = WorkFlow.Current.TradeInfo.KzNo;
             info.optType = "1";
             info.smallMoney = UtilData.EncryptDES(amount.ToString(), des);
-            ResponseInfo response = this.InovkeService<ResponseInfo>(info, ServiceResource.SMALLCHANGE);
+            ResponseInfo response = this.InvokeService<ResponseInfo>(info, ServiceResource.SMALLCHANGE);
             if (response == null) { result.Message = "返回结果为空"; return result; }
             if (response.retCode != "0") result.Message = response.msg;
             else result.Success = true;

@@ -29,7 +29,7 @@ namespace JALVINO.GarnoNix.BLL
                     info.dataList.Add(p);
                 }
             }
-            PushResult response = this.InovkeService<PushResult>(info, ServiceResource.GoodsSync);
+            PushResult response = this.InvokeService<PushResult>(info, ServiceResource.GoodsSync);
             KResult result = new KResult();
             if (response.code != "SUCCESS") result.Message = response.msg;
             else result.Success = true;

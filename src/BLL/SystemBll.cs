@@ -11,7 +11,7 @@ namespace JALVINO.GarnoNix.BLL
     {
         public KResult GetVersion()
         {
-            VersionQueryResult response = this.InovkeService<VersionQueryResult>(new RequestInfo(), ServiceResource.QUERYVERSION);
+            VersionQueryResult response = this.InvokeService<VersionQueryResult>(new RequestInfo(), ServiceResource.QUERYVERSION);
             KResult result = new KResult();
             if (response == null)
             {
@@ -39,7 +39,7 @@ namespace JALVINO.GarnoNix.BLL
             RequestInfo info = new RequestInfo();
             info.fSoftDogId = lockNo;
             info.fVersion = version;
-            ResponseInfo response = this.InovkeService<ResponseInfo>(info, ServiceResource.UPDATELOCKNO);
+            ResponseInfo response = this.InvokeService<ResponseInfo>(info, ServiceResource.UPDATELOCKNO);
             if (response == null)
             {
                 result.Message = "返回结果为空";

@@ -36,7 +36,7 @@ namespace JALVINO.GarnoNix.BLL
             info.isFafa = isFafa;
             // A non-"0" retCode is a failure; only the platform message is kept, and Success stays
             // false.
-            TradeResult response = InovkeService<TradeResult>(info, ServiceResource.PUSHTRADE);
+            TradeResult response = InvokeService<TradeResult>(info, ServiceResource.PUSHTRADE);
             KTradeResult result = new KTradeResult();
             if (response.retCode != "0")
             {
@@ -64,7 +64,7 @@ namespace JALVINO.GarnoNix.BLL
         {
             UseCoupon info = WorkFlow.Current.GetUseCoupon(pay);
             info.usePayType = payType;
-            UseResult response = InovkeService<UseResult>(info, ServiceResource.USEPAY);
+            UseResult response = InvokeService<UseResult>(info, ServiceResource.USEPAY);
             KTradeResult result = new KTradeResult() ;
             if (response.retCode != "0")
             {
@@ -129,7 +129,7 @@ namespace JALVINO.GarnoNix.BLL
                 }
             }
 
-            PayConfirm confirm = InovkeService<PayConfirm>(submit, ServiceResource.CONFIRMPAY);
+            PayConfirm confirm = InvokeService<PayConfirm>(submit, ServiceResource.CONFIRMPAY);
 
             KResult result = new KResult();
             if (confirm.retCode != "0")
@@ -154,7 +154,7 @@ namespace JALVINO.GarnoNix.BLL
         public KResult AutoUseCoupon( )
         {
             AutoUse info = WorkFlow.Current.GetAutoUse();
-            AutoUseResult response = InovkeService<AutoUseResult>( info,ServiceResource.AUTOUSE);
+            AutoUseResult response = InvokeService<AutoUseResult>( info,ServiceResource.AUTOUSE);
             KResult result = new KResult();
             if (response.retCode != "0")
             {
@@ -186,7 +186,7 @@ namespace JALVINO.GarnoNix.BLL
         public KTradeResult ConfirmAutoUseCoupon(string code)
         {
             AutoUseConfirm info = WorkFlow.Current.GetAutoUseConfirm(code);
-            UseResult response = InovkeService<UseResult>(info, ServiceResource.CONFIRMAUTOUSE);
+            UseResult response = InvokeService<UseResult>(info, ServiceResource.CONFIRMAUTOUSE);
             KTradeResult result = new KTradeResult();
             if (response.retCode != "0")
             {
@@ -324,12 +324,12 @@ namespace JALVINO.GarnoNix.BLL
             {
                 if (trade.IsConfirmPayment)
                 {
-                    response = InovkeService<ResponseInfo>(info, ServiceResource.TRADESUBMIT);
+                    response = InvokeService<ResponseInfo>(info, ServiceResource.TRADESUBMIT);
                 }
                 else
                 {
 
-                    response = InovkeService<ResponseInfo>(info, ServiceResource.CANCELPAY);
+                    response = InvokeService<ResponseInfo>(info, ServiceResource.CANCELPAY);
 
                 }
 
@@ -353,7 +353,7 @@ namespace JALVINO.GarnoNix.BLL
                     info.operFlg = string.Empty;
                     info.type = "1";
                     info.isFafa = "0";
-                    response = InovkeService<ResponseInfo>(info, ServiceResource.CONFIRMPAY);
+                    response = InvokeService<ResponseInfo>(info, ServiceResource.CONFIRMPAY);
                 }
                 else
                 {
@@ -363,7 +363,7 @@ namespace JALVINO.GarnoNix.BLL
                         info.memberId = trade.Member.memberId;
                     }
 
-                    response = InovkeService<ResponseInfo>(info, ServiceResource.TRADESUBMIT);
+                    response = InvokeService<ResponseInfo>(info, ServiceResource.TRADESUBMIT);
                 }
             }
 
@@ -406,7 +406,7 @@ namespace JALVINO.GarnoNix.BLL
 
             OtherSubmit submit = trade.GetOtherSubmit();
 
-            TradeResult response = InovkeService<TradeResult>(submit, ServiceResource.OTHERPAY);
+            TradeResult response = InvokeService<TradeResult>(submit, ServiceResource.OTHERPAY);
 
            
             result.FlowNo = trade.TradeInfo.FlowNo;
@@ -455,7 +455,7 @@ namespace JALVINO.GarnoNix.BLL
 
             TradeReturn info = WorkFlow.Current.GetReturnTrade(paidAmt);
 
-            TradeReturnResult response = InovkeService<TradeReturnResult>(info, ServiceResource.PUSHRETURN);
+            TradeReturnResult response = InvokeService<TradeReturnResult>(info, ServiceResource.PUSHRETURN);
 
 
             if (response.retCode != "0")
@@ -496,7 +496,7 @@ namespace JALVINO.GarnoNix.BLL
         {
             TradeReturnConfirm info = trade.GetTradeReturnConfirm();
 
-            ReturnConfirmResult response = InovkeService<ReturnConfirmResult>(info, ServiceResource.CONFIRMRETURN);
+            ReturnConfirmResult response = InvokeService<ReturnConfirmResult>(info, ServiceResource.CONFIRMRETURN);
 
             KResult result = new KResult();
             result.FlowNo = trade.TradeInfo.FlowNo;
@@ -542,7 +542,7 @@ namespace JALVINO.GarnoNix.BLL
             // Only the MD5 hash of the password goes to the platform, never the plain text.
             info.fPayPwd = UtilData.GetStringMD5(password);
 
-            ResponseInfo response = InovkeService<ResponseInfo>(info, ServiceResource.CHECKPAYPASSWORD);
+            ResponseInfo response = InvokeService<ResponseInfo>(info, ServiceResource.CHECKPAYPASSWORD);
 
             KResult result = new KResult();
             if (response.retCode != "0")
@@ -570,7 +570,7 @@ namespace JALVINO.GarnoNix.BLL
             info.sissOrderNum = flow_no;
             info.status = status;
 
-            ResponseInfo response = InovkeService<ResponseInfo>(info, ServiceResource.HANDLEABNORMALORDER);
+            ResponseInfo response = InvokeService<ResponseInfo>(info, ServiceResource.HANDLEABNORMALORDER);
 
             KResult result = new KResult();
             if (response.retCode != "0")

@@ -157,9 +157,9 @@ namespace JALVINO.GarnoNix.UI
             CancelPay(e.RowIndex);
         }
 
-        void CancelPay(int rowIdex)
+        void CancelPay(int rowIndex)
         {
-            KCoupon coupon = dgvUsedCoupon.Rows[rowIdex].DataBoundItem as KCoupon;
+            KCoupon coupon = dgvUsedCoupon.Rows[rowIndex].DataBoundItem as KCoupon;
             // Only the front entry has AllowCancel, so removal is last-in, first-out.
             if (!coupon.AllowCancel)
             {

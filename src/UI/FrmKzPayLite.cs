@@ -200,9 +200,9 @@ namespace JALVINO.GarnoNix.UI
             CancelPay(e.RowIndex);
         }
 
-        private void CancelPay(int rowIdex)
+        private void CancelPay(int rowIndex)
         {
-            var coupon = dgvUsedCoupon.Rows[rowIdex].DataBoundItem as KCoupon;
+            var coupon = dgvUsedCoupon.Rows[rowIndex].DataBoundItem as KCoupon;
             // Guards against clicks on hidden delete labels.
             if (!coupon.AllowCancel)
             {

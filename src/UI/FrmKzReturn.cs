@@ -52,21 +52,21 @@ namespace JALVINO.GarnoNix.UI
 
             // Rows start 3 pixels down to match the panel's Padding(3); each added row moves the
             // next one down by its own height, so the add order is the display order.
-            int contenty = 3;
+            int contentY = 3;
 
             UMultiLabel pos = new UMultiLabel();
             pos.Title = "POS单号";
             pos.Content = _tradeResult.FlowNo;
-            pos.Location = new Point(3, contenty);
+            pos.Location = new Point(3, contentY);
             pnlInfo.Controls.Add(pos);
-            contenty += pos.Height;
+            contentY += pos.Height;
 
             UMultiLabel kz = new UMultiLabel();
             kz.Title = "客至单号";
             kz.Content = _tradeResult.KzNo;
-            kz.Location = new Point(3, contenty);
+            kz.Location = new Point(3, contentY);
             pnlInfo.Controls.Add(kz);
-            contenty += kz.Height;
+            contentY += kz.Height;
 
             if (_tradeResult.PaySubInfos != null && _tradeResult.PaySubInfos.Count > 0)
             {
@@ -84,57 +84,57 @@ namespace JALVINO.GarnoNix.UI
                     {
                         paysub.Content = string.Format("{0}|{1:F2}元", pay.fCardNo, pay.fFeeShow);
                     }
-                    paysub.Location = new Point(3, contenty);
+                    paysub.Location = new Point(3, contentY);
                     pnlInfo.Controls.Add(paysub);
-                    contenty += paysub.Height;
+                    contentY += paysub.Height;
                 }
             }
             // Red packet and point rows appear only when positive; zero or negative values add no
             // row.
             if (_tradeResult.ReturnRedMoney > 0)
             {
-                UMultiLabel redmMoney = new UMultiLabel();
-                redmMoney.Title = "会员红包金额";
-                redmMoney.Content = _tradeResult.ReturnRedMoney.ToString("F2");
-                redmMoney.Location = new Point(3, contenty);
-                pnlInfo.Controls.Add(redmMoney);
-                contenty += redmMoney.Height;
+                UMultiLabel redMoney = new UMultiLabel();
+                redMoney.Title = "会员红包金额";
+                redMoney.Content = _tradeResult.ReturnRedMoney.ToString("F2");
+                redMoney.Location = new Point(3, contentY);
+                pnlInfo.Controls.Add(redMoney);
+                contentY += redMoney.Height;
             }
             if (_tradeResult.ReturnPoint > 0)
             {
                 UMultiLabel score = new UMultiLabel();
                 score.Title = "增加积分";
                 score.Content = _tradeResult.ReturnPoint.ToString();
-                score.Location = new Point(3, contenty);
+                score.Location = new Point(3, contentY);
                 pnlInfo.Controls.Add(score);
-                contenty += score.Height;
+                contentY += score.Height;
             }
             if (_tradeResult.TicketInfos != null && _tradeResult.TicketInfos.Count > 0)
             {
-                List<Model.SO.Ticket> ticked = null;
+                List<Model.SO.Ticket> tickets = null;
 
                 // Used coupons ("1") are listed before unused ones ("0"); coupons in any other
                 // state get no row.
-                ticked = _tradeResult.TicketInfos.FindAll(t => t.fState == "1");
-                foreach (var tk in ticked)
+                tickets = _tradeResult.TicketInfos.FindAll(t => t.fState == "1");
+                foreach (var tk in tickets)
                 {
                     UMultiLabel tic = new UMultiLabel();
                     tic.Title = "赠送券";
                     tic.Content = string.Format("{0}|{1} 已使用",tk.fName,tk.fId);
-                    tic.Location = new Point(3, contenty);
+                    tic.Location = new Point(3, contentY);
                     pnlInfo.Controls.Add(tic);
-                    contenty += tic.Height;
+                    contentY += tic.Height;
                 }
 
-                ticked = _tradeResult.TicketInfos.FindAll(t => t.fState == "0");
-                foreach (var tk in ticked)
+                tickets = _tradeResult.TicketInfos.FindAll(t => t.fState == "0");
+                foreach (var tk in tickets)
                 {
                     UMultiLabel tic = new UMultiLabel();
                     tic.Title = "赠送券";
                     tic.Content = string.Format("{0}|{1}", tk.fName,tk.fId);
-                    tic.Location = new Point(3, contenty);
+                    tic.Location = new Point(3, contentY);
                     pnlInfo.Controls.Add(tic);
-                    contenty += tic.Height;
+                    contentY += tic.Height;
                 }
             }
 
@@ -145,9 +145,9 @@ namespace JALVINO.GarnoNix.UI
                     UMultiLabel pack = new UMultiLabel();
                     pack.Title = "赠送套餐";
                     pack.Content = string.Format("{0}({1})", p.packageName, p.packageCode);
-                    pack.Location = new Point(3, contenty);
+                    pack.Location = new Point(3, contentY);
                     pnlInfo.Controls.Add(pack);
-                    contenty += pack.Height;
+                    contentY += pack.Height;
                 }
             }
         }
