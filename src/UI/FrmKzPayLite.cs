@@ -230,18 +230,16 @@ namespace JALVINO.GarnoNix.UI
                 if (!_confirmPay)
                 {
                     var dr = MessageBox.Show("是否取消付款？", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                    if (dr == DialogResult.No)
                     {
-                        if (dr == DialogResult.No)
-                        {
-                            e.Cancel = true;
-                            return;
-                        }
-                        // If cancelling fails, the message is shown but the form still closes.
-                        var result = _tradeBll.CancelTrade(WorkFlow.Current);
-                        if (!result.Success)
-                        {
-                            MessageBox.Show(result.Message);
-                        }
+                        e.Cancel = true;
+                        return;
+                    }
+                    // If cancelling fails, the message is shown but the form still closes.
+                    var result = _tradeBll.CancelTrade(WorkFlow.Current);
+                    if (!result.Success)
+                    {
+                        MessageBox.Show(result.Message);
                     }
                 }
                 
