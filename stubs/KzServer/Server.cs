@@ -424,10 +424,13 @@ namespace KzServer
             Trade t = NewTrade(q, D(q, "payFee"));
             t.IsReturn = S(q, "type") == "1";
             List<RedPacketData> packets = Data.redPackets.Where(r => r.memberId == t.MemberId && r.money > 0 && !IsApplied(r.activityCode)).ToList();
-            foreach (RedPacketData r in packets.Where(r => !t.IsReturn && Left(t) > 0))
+            foreach (RedPacketData r in packets)
             {
-                // 红包默认已选择：从推送起计入交易，最多抵应付余额
-                t.Uses.Add(new Use { Code = r.activityCode, PayType = "9013", PayName = "红包", Amount = Math.Min(r.money, Left(t)) });
+                // 红包默认已选择：从推送起计入交易，最多抵应付余额；退货推送不计入
+                if (!t.IsReturn && Left(t) > 0)
+                {
+                    t.Uses.Add(new Use { Code = r.activityCode, PayType = "9013", PayName = "红包", Amount = Math.Min(r.money, Left(t)) });
+                }
             }
             return Ok(new JObject
             {
